@@ -8,11 +8,31 @@ namespace ILRuntime.Runtime.Generated
         /// </summary>
         public static void Initialize(ILRuntime.Runtime.Enviorment.AppDomain app)
         {
+            MonoBehaviorMethodTrigger_Binding.Register(app);
+            PlatformUtils_Binding.Register(app);
+            Eint_Binding.Register(app);
+            Elong_Binding.Register(app);
+            Efloat_Binding.Register(app);
+            Edouble_Binding.Register(app);
+            Microsoft_International_Converters_TraditionalChineseToSimplifiedConverter_ChineseConverter_Binding.Register(app);
+            NetUtils_Binding.Register(app);
+            DG_Tweening_TweenSettingsExtensions_Binding.Register(app);
+            OnGUIMethodTrigger_Binding.Register(app);
+            CompareItem_Binding.Register(app);
+            ProgressScrollFilled_Binding.Register(app);
+            TextButton_Binding.Register(app);
+            Part_UpTips_Binding.Register(app);
+            TextScroller_Binding.Register(app);
+            TextScrollView_Binding.Register(app);
+            NumScrollTool_Binding.Register(app);
+            PurcharseReceipt_Binding.Register(app);
+
+            // Generated from the hot-fix assembly, which is not part of this project; until then ILRuntime reaches those members by reflection.
+#if ILRUNTIME_HOTFIX_BINDINGS
             UnityEngine_Time_Binding.Register(app);
             UnityEngine_Mathf_Binding.Register(app);
             UnityEngine_Object_Binding.Register(app);
             UnityEngine_Component_Binding.Register(app);
-            MonoBehaviorMethodTrigger_Binding.Register(app);
             TDebug_Binding.Register(app);
             System_String_Binding.Register(app);
             System_IO_File_Binding.Register(app);
@@ -28,13 +48,11 @@ namespace ILRuntime.Runtime.Generated
             System_IO_FileStream_Binding.Register(app);
             System_IO_Stream_Binding.Register(app);
             UnityEngine_Debug_Binding.Register(app);
-            PlatformUtils_Binding.Register(app);
             System_Char_Binding.Register(app);
             System_Int32_Binding.Register(app);
             UnityEngine_Random_Binding.Register(app);
             System_Collections_Generic_List_1_ILTypeInstance_Binding.Register(app);
             System_Collections_Generic_List_1_ILTypeInstance_Binding_Enumerator_Binding.Register(app);
-            Eint_Binding.Register(app);
             System_IDisposable_Binding.Register(app);
             UnityEngine_SystemInfo_Binding.Register(app);
             System_Convert_Binding.Register(app);
@@ -63,8 +81,6 @@ namespace ILRuntime.Runtime.Generated
             UnityEngine_AndroidJavaClass_Binding.Register(app);
             UIViewBase_Binding.Register(app);
             System_Collections_Generic_Dictionary_2_Int32_ILTypeInstance_Binding.Register(app);
-            Elong_Binding.Register(app);
-            Efloat_Binding.Register(app);
             System_Collections_Generic_Dictionary_2_Int32_Int64_Binding.Register(app);
             System_Collections_Generic_Dictionary_2_String_DestroyGCBase_Binding.Register(app);
             UnityEngine_GameObject_Binding.Register(app);
@@ -75,7 +91,6 @@ namespace ILRuntime.Runtime.Generated
             System_Collections_Generic_Dictionary_2_Int32_Eint_Array_Binding_Enumerator_Binding.Register(app);
             System_Collections_Generic_KeyValuePair_2_Int32_Eint_Array_Binding.Register(app);
             System_Collections_Generic_List_1_Eint_Binding.Register(app);
-            Edouble_Binding.Register(app);
             LitJson_JsonMapper_Binding.Register(app);
             System_Collections_Generic_Dictionary_2_String_String_Binding.Register(app);
             System_Collections_Generic_Dictionary_2_String_String_Binding_Enumerator_Binding.Register(app);
@@ -94,7 +109,6 @@ namespace ILRuntime.Runtime.Generated
             UnityEngine_Color_Binding.Register(app);
             System_Collections_Generic_List_1_Int32_Binding.Register(app);
             TUtilityBase_Binding.Register(app);
-            Microsoft_International_Converters_TraditionalChineseToSimplifiedConverter_ChineseConverter_Binding.Register(app);
             UnityEngine_UI_Text_Binding.Register(app);
             UnityEngine_Transform_Binding.Register(app);
             UnityEngine_Quaternion_Binding.Register(app);
@@ -122,7 +136,6 @@ namespace ILRuntime.Runtime.Generated
             System_Collections_Generic_KeyValuePair_2_String_Boolean_Binding.Register(app);
             System_IO_MemoryStream_Binding.Register(app);
             UnityEngine_TextAsset_Binding.Register(app);
-            NetUtils_Binding.Register(app);
             System_IO_BinaryReader_Binding.Register(app);
             System_Collections_Generic_Dictionary_2_String_ILTypeInstance_Binding.Register(app);
             System_Collections_Generic_Dictionary_2_String_ILTypeInstance_Binding_Enumerator_Binding.Register(app);
@@ -170,7 +183,6 @@ namespace ILRuntime.Runtime.Generated
             System_Collections_Generic_List_1_Double_Binding.Register(app);
             System_Random_Binding.Register(app);
             DG_Tweening_ShortcutExtensions_Binding.Register(app);
-            DG_Tweening_TweenSettingsExtensions_Binding.Register(app);
             System_Collections_Generic_Dictionary_2_Int32_MonoBehaviourAdapter_Binding_Adaptor_Binding.Register(app);
             System_Collections_Generic_Dictionary_2_Int32_MonoBehaviourAdapter_Binding_Adaptor_Binding_Enumerator_Binding.Register(app);
             System_Collections_Generic_KeyValuePair_2_Int32_MonoBehaviourAdapter_Binding_Adaptor_Binding.Register(app);
@@ -231,7 +243,6 @@ namespace ILRuntime.Runtime.Generated
             UnityEngine_Texture_Binding.Register(app);
             UnityEngine_GUIStyle_Binding.Register(app);
             UnityEngine_GUIStyleState_Binding.Register(app);
-            OnGUIMethodTrigger_Binding.Register(app);
             UnityEngine_GUILayoutOption_Binding.Register(app);
             UnityEngine_GUILayout_Binding.Register(app);
             UnityEngine_GUI_Binding.Register(app);
@@ -274,7 +285,6 @@ namespace ILRuntime.Runtime.Generated
             System_Collections_Generic_List_1_String_Binding_Enumerator_Binding.Register(app);
             System_Collections_Generic_List_1_CompareItem_Binding.Register(app);
             System_Collections_Generic_List_1_CompareItem_Binding_Enumerator_Binding.Register(app);
-            CompareItem_Binding.Register(app);
             System_Collections_Generic_Dictionary_2_String_Int32_Binding.Register(app);
             UnityEngine_AssetBundleManifest_Binding.Register(app);
             System_Collections_Generic_Dictionary_2_String_AssetBundle_Binding_Enumerator_Binding.Register(app);
@@ -313,13 +323,11 @@ namespace ILRuntime.Runtime.Generated
             System_Collections_Generic_Dictionary_2_Int32_Tweener_Binding.Register(app);
             System_Collections_Generic_Dictionary_2_Int32_Tweener_Binding_Enumerator_Binding.Register(app);
             System_Collections_Generic_KeyValuePair_2_Int32_Tweener_Binding.Register(app);
-            ProgressScrollFilled_Binding.Register(app);
             DG_Tweening_Core_Surrogates_ColorWrapper_Binding.Register(app);
             ValueViewBase_Binding.Register(app);
             UnityEngine_UI_InputField_Binding.Register(app);
             System_Action_1_String_Binding.Register(app);
             UnityEngine_UI_Scrollbar_Binding.Register(app);
-            TextButton_Binding.Register(app);
             UnityEngine_UI_Button_Binding.Register(app);
             UnityEngine_UI_Button_Binding_ButtonClickedEvent_Binding.Register(app);
             UnityEngine_UI_Selectable_Binding.Register(app);
@@ -332,15 +340,12 @@ namespace ILRuntime.Runtime.Generated
             UnityEngine_UI_Slider_Binding.Register(app);
             System_Collections_Generic_Dictionary_2_String_Int32_Binding_Enumerator_Binding.Register(app);
             System_Collections_Generic_KeyValuePair_2_String_Int32_Binding.Register(app);
-            Part_UpTips_Binding.Register(app);
             UnityEngine_UI_ColorBlock_Binding.Register(app);
             TriggerButton_Binding.Register(app);
             MGridLayoutGroup_Binding.Register(app);
             System_Action_2_Int32_Int64_Binding.Register(app);
             System_Action_1_Int64_Binding.Register(app);
             System_Collections_Generic_List_1_TextButton_Binding.Register(app);
-            TextScroller_Binding.Register(app);
-            TextScrollView_Binding.Register(app);
             UnityEngine_UI_ScrollRect_Binding.Register(app);
             UnityEngine_UI_GridLayoutGroup_Binding.Register(app);
             ContentImmediate_Binding.Register(app);
@@ -361,6 +366,7 @@ namespace ILRuntime.Runtime.Generated
             System_ArgumentNullException_Binding.Register(app);
             System_Environment_Binding.Register(app);
             System_Collections_Generic_EqualityComparer_1_Vector2_Binding.Register(app);
+#endif
 
             ILRuntime.CLR.TypeSystem.CLRType type = null;
         }

@@ -60,7 +60,7 @@ namespace ILRuntime.Runtime.Generated
             Eint value = (Eint)typeof(Eint).CheckCLRTypes(StackObject.ToObject(ptr, domain, __mStack));
             __intp.Free(ptr);
 
-            int result = (int)value + 1;
+            Eint result = (int)value + 1;
             return ILIntepreter.PushObject(ret, __mStack, result, false);
         }
 
