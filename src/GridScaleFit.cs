@@ -14,7 +14,7 @@ public class GridScaleFit : MonoBehaviour {
 		// An OriginalWidth of zero skips scaling instead of dividing by zero.
 		if (TargetRect && OriginalWidth!=0 && m_Rect) {
 			// Uniform scale tracks the target width: target 200 over original 100 gives 2.
-			transform.localScale = Vector2.one*TargetRect.sizeDelta.x / OriginalWidth;
+			transform.localScale = Vector3.one*TargetRect.sizeDelta.x / OriginalWidth;
 		}
 	}
 }

@@ -209,10 +209,12 @@ public class MGridLayoutGroup : MonoBehaviour
 			axis_min = 0;
 			if(m_FixedCount<=0)
 			{
-				// Cells that fit across the width, at least one: a width of 350 with 100-wide
-				// cells gives 3.
-				axis_max = Mathf.FloorToInt(RectTransform.rect.size.x/m_CellSize.x);
+				// Cells that fit across the width inside the padding, at least one: a width of 350
+				// with 100-wide cells and space 10 gives 3.
+				axis_max = Mathf.FloorToInt((RectTransform.rect.size.x-m_Padding.left-m_Padding.right+m_Space.x)/(m_CellSize.x+m_Space.x));
 				axis_max = axis_max>0?axis_max:1;
+				x=visibleChildCount>axis_max?axis_max:visibleChildCount;
+				y=Mathf.CeilToInt((float)visibleChildCount/axis_max);
 			}
 			else
 			{
@@ -226,8 +228,10 @@ public class MGridLayoutGroup : MonoBehaviour
 			axis_min = 1;
 			if(m_FixedCount<=0)
 			{
-				axis_max = Mathf.FloorToInt(RectTransform.rect.size.y/m_CellSize.y);
+				axis_max = Mathf.FloorToInt((RectTransform.rect.size.y-m_Padding.top-m_Padding.bottom+m_Space.y)/(m_CellSize.y+m_Space.y));
 				axis_max = axis_max>0?axis_max:1;
+				y=visibleChildCount>axis_max?axis_max:visibleChildCount;
+				x=Mathf.CeilToInt((float)visibleChildCount/axis_max);
 			}
 			else
 			{
@@ -280,7 +284,7 @@ public class MGridLayoutGroup : MonoBehaviour
 			startOffsetAxis0 += (RectTransform.sizeDelta.x - x * m_CellSize.x - (x - 1) * space.x) / 2;
 			break;
 		case ChildAlignmentEnum.TopRight:
-			startOffsetAxis0 += (RectTransform.sizeDelta.x - x * m_CellSize.x - (x - 1) * space.x) / 2;
+			startOffsetAxis0 += RectTransform.sizeDelta.x - x * m_CellSize.x - (x - 1) * space.x;
 			break;
 		case ChildAlignmentEnum.MiddleLeft:
 			startOffsetAxis1 += (RectTransform.sizeDelta.y - y * m_CellSize.y - (y - 1) * space.y) / 2;
@@ -290,19 +294,19 @@ public class MGridLayoutGroup : MonoBehaviour
 			startOffsetAxis1 += (RectTransform.sizeDelta.y - y * m_CellSize.y - (y - 1) * space.y) / 2;
 			break;
 		case ChildAlignmentEnum.MiddleRight:
-			startOffsetAxis0 += (RectTransform.sizeDelta.x - x * m_CellSize.x - (x - 1) * space.x) / 2;
+			startOffsetAxis0 += RectTransform.sizeDelta.x - x * m_CellSize.x - (x - 1) * space.x;
 			startOffsetAxis1 += (RectTransform.sizeDelta.y - y * m_CellSize.y - (y - 1) * space.y) / 2;
 			break;
 		case ChildAlignmentEnum.BottomLeft:
-			startOffsetAxis1 += (RectTransform.sizeDelta.y - y * m_CellSize.y - (y - 1) * space.y) / 2;
+			startOffsetAxis1 += RectTransform.sizeDelta.y - y * m_CellSize.y - (y - 1) * space.y;
 			break;
 		case ChildAlignmentEnum.BottomCenter:
 			startOffsetAxis0 += (RectTransform.sizeDelta.x - x * m_CellSize.x - (x - 1) * space.x) / 2;
-			startOffsetAxis1 += (RectTransform.sizeDelta.y - y * m_CellSize.y - (y - 1) * space.y) / 2;
+			startOffsetAxis1 += RectTransform.sizeDelta.y - y * m_CellSize.y - (y - 1) * space.y;
 			break;
 		case ChildAlignmentEnum.BottomRight:
-			startOffsetAxis0 += (RectTransform.sizeDelta.x - x * m_CellSize.x - (x - 1) * space.x) / 2;
-			startOffsetAxis1 += (RectTransform.sizeDelta.y - y * m_CellSize.y - (y - 1) * space.y) / 2;
+			startOffsetAxis0 += RectTransform.sizeDelta.x - x * m_CellSize.x - (x - 1) * space.x;
+			startOffsetAxis1 += RectTransform.sizeDelta.y - y * m_CellSize.y - (y - 1) * space.y;
 			break;
 		}
         //根据格子的行列进行对齐

@@ -105,13 +105,17 @@ public class LayoutAndMeshTests : SceneTest
     }
 
     [Fact]
-    public void ChildAlignmentShiftsTheStartByHalfTheLeftover()
+    public void ChildAlignmentShiftsTheStartByHalfOrAllOfTheLeftover()
     {
         MGridLayoutGroup grid = Grid(400f, 300f, 3);
         grid.arrangement = MGridLayoutGroup.Arrangement.Horizontal;
         grid.space = new Vector2(10f, 0f);
-        // Leftover: 400 - 300 - 20 across, 300 - 50 down; TopRight takes half as TopCenter does.
-        var cases = new[] { (Align.TopCenter, 40f, 250f), (Align.TopRight, 40f, 250f), (Align.MiddleLeft, 0f, 125f), (Align.BottomRight, 40f, 125f) };
+        // Leftover: 400 - 300 - 20 across, 300 - 50 down; centres take half, right and bottom all.
+        var cases = new[]
+        {
+            (Align.TopCenter, 40f, 250f), (Align.TopRight, 80f, 250f), (Align.MiddleLeft, 0f, 125f), (Align.MiddleRight, 80f, 125f),
+            (Align.BottomLeft, 0f, 0f), (Align.BottomCenter, 40f, 0f), (Align.BottomRight, 80f, 0f),
+        };
 
         foreach (var (alignment, x, y) in cases)
         {
@@ -119,6 +123,33 @@ public class LayoutAndMeshTests : SceneTest
             grid.Rebuild();
             Assert.Equal(new Vector2(x, y), At(grid, 0));
         }
+    }
+
+    [Fact]
+    public void AutomaticCountsLeaveRoomForSpacingAndPaddingAndFeedFittingAndAlignment()
+    {
+        MGridLayoutGroup grid = Grid(320f, 170f, 3);
+        grid.padding = new RectOffset(10, 10, 10, 10);
+        grid.space = new Vector2(10f, 10f);
+
+        // (320 - 20 + 10) / 110 gives two a row.
+        grid.Rebuild();
+        Assert.Equal(new Vector2(10f, 50f), At(grid, 2));
+
+        // Two rows: 10 + 2 * 60 - 10 high; then (320 - 200 - 10) / 2 more from the left.
+        grid.IsContentSizeFitV = true;
+        grid.ChildAlignment = Align.TopCenter;
+        grid.Rebuild();
+        Assert.Equal(new Vector2(320f, 120f), grid.RectTransform.sizeDelta);
+        Assert.Equal(new Vector2(65f, 60f), At(grid, 0));
+
+        // (170 - 20 + 10) / 60 gives two a column.
+        grid = Grid(320f, 170f, 3);
+        grid.padding = new RectOffset(10, 10, 10, 10);
+        grid.space = new Vector2(10f, 10f);
+        grid.arrangement = MGridLayoutGroup.Arrangement.VerticalFlow;
+        grid.Rebuild();
+        Assert.Equal(new Vector2(120f, 110f), At(grid, 2));
     }
 
     [Fact]

@@ -279,18 +279,18 @@ public class PlayModeTests : SceneTest
         fit.OriginalWidth = 100f;
 
         PlayMode.Step(0.1f);
-        Assert.Equal(new Vector3(2f, 2f, 0f), fit.transform.localScale);
+        Assert.Equal(new Vector3(2f, 2f, 2f), fit.transform.localScale);
         target.sizeDelta = new Vector2(50f, 50f);
         PlayMode.Step(0.1f);
-        Assert.Equal(new Vector3(0.5f, 0.5f, 0f), fit.transform.localScale);
+        Assert.Equal(new Vector3(0.5f, 0.5f, 0.5f), fit.transform.localScale);
 
         fit.OriginalWidth = 0f;
         target.sizeDelta = new Vector2(300f, 50f);
         PlayMode.Step(0.1f);
-        Assert.Equal(new Vector3(0.5f, 0.5f, 0f), fit.transform.localScale);
+        Assert.Equal(new Vector3(0.5f, 0.5f, 0.5f), fit.transform.localScale);
         fit.OriginalWidth = 100f;
         fit.TargetRect = null;
         PlayMode.Step(0.1f);
-        Assert.Equal(new Vector3(0.5f, 0.5f, 0f), fit.transform.localScale);
+        Assert.Equal(new Vector3(0.5f, 0.5f, 0.5f), fit.transform.localScale);
     }
 }
