@@ -39,6 +39,8 @@ public class PlayFramePrefab : DestroyGCBase
 
     private void OnEnable()
     {
+        // Enabled again (from a pool) before the removal that OnDisable scheduled: keep the object.
+        CancelInvoke("DestroySelf");
         if (PlayOnEnable)
         {
             Play();
@@ -168,7 +170,7 @@ public class PlayFramePrefab : DestroyGCBase
 
     private void DestroySelf()
     {
-        // Clears other pending DestroySelf calls left by repeated disables.
+        // Clears any other invokes still pending on this behaviour.
         CancelInvoke();
         Destroy(gameObject);
     }

@@ -1,4 +1,5 @@
 using UnityEngine;
+using UnityEngine.UI;
 
 /// <summary>
 /// Sets draw order once in Start, so later changes to m_Order have no effect.
@@ -15,6 +16,8 @@ public class UIDepth : MonoBehaviour {
 			if(canvase==null)
 			{
 				canvase=gameObject.AddComponent<Canvas>();
+				// A nested canvas needs its own raycaster for its children to take pointer events.
+				gameObject.AddComponent<GraphicRaycaster>();
 			}
 			// Without overrideSorting, sortingOrder is ignored and the parent canvas order
 			// applies.

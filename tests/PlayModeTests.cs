@@ -81,7 +81,7 @@ public class PlayModeTests : SceneTest
     }
 
     [Fact]
-    public void EachDisableDestroysDestroyTimeLaterEvenWhenEnabledAgain()
+    public void ADisableDestroysDestroyTimeLaterUnlessEnabledAgainFirst()
     {
         PlayFramePrefab anim = Anim(2, a =>
         {
@@ -94,10 +94,14 @@ public class PlayModeTests : SceneTest
         go.SetActive(true);
         go.SetActive(false);
         go.SetActive(true);
-        PlayMode.Step(0.4f);
+        PlayMode.Step(5f);
         Assert.True(go != null);
+        Assert.True(go.activeSelf);
 
-        // 1 s after the first disable; the OnDisable that this destroy runs leaves no removal behind.
+        // 1 s after the last disable; the OnDisable that this destroy runs leaves no removal behind.
+        go.SetActive(false);
+        PlayMode.Step(0.9f);
+        Assert.True(go != null);
         PlayMode.Step(0.1f);
         Assert.True(go == null);
         PlayMode.Step(5f);
@@ -232,6 +236,7 @@ public class PlayModeTests : SceneTest
         Canvas added = bare.GetComponent<Canvas>();
         Assert.True(added.overrideSorting);
         Assert.Equal(5, added.sortingOrder);
+        Assert.NotNull(bare.GetComponent<GraphicRaycaster>());
         Assert.Single(withCanvas.GetComponentsInChildren<Canvas>());
         Assert.True(own.overrideSorting);
         Assert.Equal(-3, own.sortingOrder);

@@ -175,6 +175,10 @@ namespace UnityEngine.UI
         public float verticalNormalizedPosition { get; set; }
     }
 
+    public class GraphicRaycaster : UIBehaviour
+    {
+    }
+
     public abstract class BaseMeshEffect : UIBehaviour
     {
         public abstract void ModifyMesh(VertexHelper vh);
