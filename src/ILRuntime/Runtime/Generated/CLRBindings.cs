@@ -367,8 +367,6 @@ namespace ILRuntime.Runtime.Generated
             System_Environment_Binding.Register(app);
             System_Collections_Generic_EqualityComparer_1_Vector2_Binding.Register(app);
 #endif
-
-            ILRuntime.CLR.TypeSystem.CLRType type = null;
         }
 
 

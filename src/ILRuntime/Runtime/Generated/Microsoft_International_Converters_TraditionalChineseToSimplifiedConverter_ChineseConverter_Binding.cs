@@ -6,12 +6,6 @@ namespace ILRuntime.Runtime.Generated
 {
     unsafe class Microsoft_International_Converters_TraditionalChineseToSimplifiedConverter_ChineseConverter_Binding
     {
-        static ILRuntime.Runtime.Enviorment.CLRRedirectionDelegate convertRedirection;
-
-        public Microsoft_International_Converters_TraditionalChineseToSimplifiedConverter_ChineseConverter_Binding()
-        {
-        }
-
         public static void Register(ILRuntime.Runtime.Enviorment.AppDomain app)
         {
             var flag = BindingFlags.Public | BindingFlags.Instance | BindingFlags.Static | BindingFlags.DeclaredOnly;

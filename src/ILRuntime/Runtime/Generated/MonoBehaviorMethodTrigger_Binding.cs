@@ -6,16 +6,6 @@ namespace ILRuntime.Runtime.Generated
 {
     unsafe class MonoBehaviorMethodTrigger_Binding
     {
-        static ILRuntime.Runtime.Enviorment.CLRRedirectionDelegate getInstanceRedirection;
-        static ILRuntime.Runtime.Enviorment.CLRFieldGetterDelegate focusGetter;
-        static ILRuntime.Runtime.Enviorment.CLRFieldSetterDelegate focusSetter;
-        static ILRuntime.Runtime.Enviorment.CLRFieldGetterDelegate quitGetter;
-        static ILRuntime.Runtime.Enviorment.CLRFieldSetterDelegate quitSetter;
-
-        public MonoBehaviorMethodTrigger_Binding()
-        {
-        }
-
         public static void Register(ILRuntime.Runtime.Enviorment.AppDomain app)
         {
             var flag = BindingFlags.Public | BindingFlags.Instance | BindingFlags.Static | BindingFlags.DeclaredOnly;

@@ -6,15 +6,6 @@ namespace ILRuntime.Runtime.Generated
 {
     unsafe partial class NetUtils_Binding
     {
-        static ILRuntime.Runtime.Enviorment.CLRRedirectionDelegate decryptRedirection;
-        static ILRuntime.Runtime.Enviorment.CLRRedirectionDelegate readUtfRedirection;
-        static ILRuntime.Runtime.Enviorment.CLRRedirectionDelegate readArraySizeRedirection;
-        static ILRuntime.Runtime.Enviorment.CLRRedirectionDelegate writeUtfRedirection;
-
-        public NetUtils_Binding()
-        {
-        }
-
         public static void Register(ILRuntime.Runtime.Enviorment.AppDomain app)
         {
             var flag = BindingFlags.Public | BindingFlags.Instance | BindingFlags.Static | BindingFlags.DeclaredOnly;

@@ -5,13 +5,6 @@ namespace ILRuntime.Runtime.Generated
 {
     unsafe class OnGUIMethodTrigger_Binding
     {
-        static ILRuntime.Runtime.Enviorment.CLRFieldGetterDelegate onGuiGetter;
-        static ILRuntime.Runtime.Enviorment.CLRFieldSetterDelegate onGuiSetter;
-
-        public OnGUIMethodTrigger_Binding()
-        {
-        }
-
         public static void Register(ILRuntime.Runtime.Enviorment.AppDomain app)
         {
             var flag = BindingFlags.Public | BindingFlags.Instance | BindingFlags.Static | BindingFlags.DeclaredOnly;

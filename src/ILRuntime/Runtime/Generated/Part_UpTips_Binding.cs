@@ -6,12 +6,6 @@ namespace ILRuntime.Runtime.Generated
 {
     unsafe class Part_UpTips_Binding
     {
-        static ILRuntime.Runtime.Enviorment.CLRRedirectionDelegate initRedirection;
-
-        public Part_UpTips_Binding()
-        {
-        }
-
         public static void Register(ILRuntime.Runtime.Enviorment.AppDomain app)
         {
             var flag = BindingFlags.Public | BindingFlags.Instance | BindingFlags.Static | BindingFlags.DeclaredOnly;

@@ -6,18 +6,6 @@ namespace ILRuntime.Runtime.Generated
 {
     unsafe partial class PlatformUtils_Binding
     {
-        static ILRuntime.Runtime.Enviorment.CLRRedirectionDelegate enviormentTyRedirection;
-        static ILRuntime.Runtime.Enviorment.CLRRedirectionDelegate platformTyRedirection;
-        static ILRuntime.Runtime.Enviorment.CLRRedirectionDelegate productNameRedirection;
-        static ILRuntime.Runtime.Enviorment.CLRRedirectionDelegate buildGuidRedirection;
-        static ILRuntime.Runtime.Enviorment.CLRRedirectionDelegate installerNameRedirection;
-        static ILRuntime.Runtime.Enviorment.CLRRedirectionDelegate identifierRedirection;
-        static ILRuntime.Runtime.Enviorment.CLRRedirectionDelegate appInfoChannelRedirection;
-
-        public PlatformUtils_Binding()
-        {
-        }
-
         public static void Register(ILRuntime.Runtime.Enviorment.AppDomain app)
         {
             var flag = BindingFlags.Public | BindingFlags.Instance | BindingFlags.Static | BindingFlags.DeclaredOnly;

@@ -5,12 +5,6 @@ namespace ILRuntime.Runtime.Generated
 {
     unsafe partial class ProgressScrollFilled_Binding
     {
-        static ILRuntime.Runtime.Enviorment.CLRRedirectionDelegate freshRedirection;
-
-        public ProgressScrollFilled_Binding()
-        {
-        }
-
         public static void Register(ILRuntime.Runtime.Enviorment.AppDomain app)
         {
             var flag = BindingFlags.Public | BindingFlags.Instance | BindingFlags.Static | BindingFlags.DeclaredOnly;

@@ -5,17 +5,6 @@ namespace ILRuntime.Runtime.Generated
 {
     unsafe class PurcharseReceipt_Binding
     {
-        static ILRuntime.Runtime.Enviorment.CLRFieldGetterDelegate storeGetter;
-        static ILRuntime.Runtime.Enviorment.CLRFieldSetterDelegate storeSetter;
-        static ILRuntime.Runtime.Enviorment.CLRFieldGetterDelegate transactionIdGetter;
-        static ILRuntime.Runtime.Enviorment.CLRFieldSetterDelegate transactionIdSetter;
-        static ILRuntime.Runtime.Enviorment.CLRFieldGetterDelegate payloadGetter;
-        static ILRuntime.Runtime.Enviorment.CLRFieldSetterDelegate payloadSetter;
-
-        public PurcharseReceipt_Binding()
-        {
-        }
-
         public static void Register(ILRuntime.Runtime.Enviorment.AppDomain app)
         {
             var flag = BindingFlags.Public | BindingFlags.Instance | BindingFlags.Static | BindingFlags.DeclaredOnly;
