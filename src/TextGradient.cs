@@ -34,26 +34,25 @@ public class TextGradient : BaseMeshEffect
             vertexs.Add(vertex);
         }
 
-        // bottomY ends up holding the largest y and topY the smallest.
-        float bottomY = vertexs[0].position.y;
-        float topY = vertexs[0].position.y;
+        float maxY = vertexs[0].position.y;
+        float minY = vertexs[0].position.y;
 
       
 
         for (int i = 1; i < count; i++)
         {
             float y = vertexs[i].position.y;
-            if (y > bottomY)
+            if (y > maxY)
             {
-                bottomY = y;
+                maxY = y;
             }
-            else if (y < topY)
+            else if (y < minY)
             {
-                topY = y;
+                minY = y;
             }
         }
 
-        float height = bottomY - topY;
+        float height = maxY - minY;
 
         
 
@@ -61,7 +60,7 @@ public class TextGradient : BaseMeshEffect
         {
             UIVertex vertex = vertexs[i];
             // The fraction is 0 at the lowest vertex and 1 at the highest.
-            var matchColor = CenterColor(bottomColor, topColor, (vertex.position.y - topY) / height);
+            var matchColor = CenterColor(bottomColor, topColor, (vertex.position.y - minY) / height);
 
             vertex.color = matchColor;
 
