@@ -125,7 +125,7 @@ public class MGridLayoutGroup : MonoBehaviour
 
 
 	/// <summary>
-	/// Places every child as a fixed-size cell from the start corner, wrapping after axis_max
+	/// Places every child as a fixed-size cell from the start corner, wrapping after cellsPerLine
 	/// cells, and records the covered extent in m_WrapSize. The property setters do not call this,
 	/// so run it after changing them.
 	/// </summary>
@@ -175,12 +175,12 @@ public class MGridLayoutGroup : MonoBehaviour
 			break;
 		}
 
-		// An axis_min of 0 fills along x and wraps to a new row. An axis_min of 1 fills along y
+		// A fillAxis of 0 fills along x and wraps to a new row. A fillAxis of 1 fills along y
 		// and wraps to a new column.
-		int axis_min = 0;//x
-		int axis_max = m_FixedCount;//行数
+		int fillAxis = 0;//x
+		int cellsPerLine = m_FixedCount;//行数
 
-		float startX = 0;
+		float fillOffset = 0;
 		m_WrapSize=Vector2.zero;//container can till wrap size
 
 		int x=0;//visible grid x direction 
@@ -206,15 +206,15 @@ public class MGridLayoutGroup : MonoBehaviour
 		switch (m_Arrangement)
 		{
 		case Arrangement.HorizontalFlow:	
-			axis_min = 0;
+			fillAxis = 0;
 			if(m_FixedCount<=0)
 			{
 				// Cells that fit across the width inside the padding, at least one: a width of 350
 				// with 100-wide cells and space 10 gives 3.
-				axis_max = Mathf.FloorToInt((RectTransform.rect.size.x-m_Padding.left-m_Padding.right+m_Space.x)/(m_CellSize.x+m_Space.x));
-				axis_max = axis_max>0?axis_max:1;
-				x=visibleChildCount>axis_max?axis_max:visibleChildCount;
-				y=Mathf.CeilToInt((float)visibleChildCount/axis_max);
+				cellsPerLine = Mathf.FloorToInt((RectTransform.rect.size.x-m_Padding.left-m_Padding.right+m_Space.x)/(m_CellSize.x+m_Space.x));
+				cellsPerLine = cellsPerLine>0?cellsPerLine:1;
+				x=visibleChildCount>cellsPerLine?cellsPerLine:visibleChildCount;
+				y=Mathf.CeilToInt((float)visibleChildCount/cellsPerLine);
 			}
 			else
 			{
@@ -225,13 +225,13 @@ public class MGridLayoutGroup : MonoBehaviour
 			}
 			break;
 		case Arrangement.VerticalFlow:
-			axis_min = 1;
+			fillAxis = 1;
 			if(m_FixedCount<=0)
 			{
-				axis_max = Mathf.FloorToInt((RectTransform.rect.size.y-m_Padding.top-m_Padding.bottom+m_Space.y)/(m_CellSize.y+m_Space.y));
-				axis_max = axis_max>0?axis_max:1;
-				y=visibleChildCount>axis_max?axis_max:visibleChildCount;
-				x=Mathf.CeilToInt((float)visibleChildCount/axis_max);
+				cellsPerLine = Mathf.FloorToInt((RectTransform.rect.size.y-m_Padding.top-m_Padding.bottom+m_Space.y)/(m_CellSize.y+m_Space.y));
+				cellsPerLine = cellsPerLine>0?cellsPerLine:1;
+				y=visibleChildCount>cellsPerLine?cellsPerLine:visibleChildCount;
+				x=Mathf.CeilToInt((float)visibleChildCount/cellsPerLine);
 			}
 			else
 			{
@@ -240,15 +240,15 @@ public class MGridLayoutGroup : MonoBehaviour
 			}
 			break;
 		case Arrangement.Horizontal:
-			axis_min = 0;
+			fillAxis = 0;
 			// int.MaxValue means the single row never wraps.
-			axis_max = int.MaxValue;
+			cellsPerLine = int.MaxValue;
 			x=visibleChildCount;
 			y=1;
 			break;
 		case Arrangement.Vertical:
-			axis_min = 1;
-			axis_max = int.MaxValue;
+			fillAxis = 1;
+			cellsPerLine = int.MaxValue;
 			x=1;
 			y=visibleChildCount;
 			break;
@@ -257,7 +257,7 @@ public class MGridLayoutGroup : MonoBehaviour
 		// Fitting rewrites sizeDelta before the alignment step reads it.
 		if(IsContentSizeFitH||IsContentSizeFitV)
 		{
-			Vector2 size=new Vector2(RectTransform.sizeDelta.x, RectTransform.sizeDelta.y);
+			Vector2 size=RectTransform.sizeDelta;
 			if (IsContentSizeFitH)
 			{
 				int margin=(m_StartCorner==StartCorner.BottomLeft||m_StartCorner==StartCorner.TopLeft)?m_Padding.left:m_Padding.right;
@@ -312,13 +312,13 @@ public class MGridLayoutGroup : MonoBehaviour
         //根据格子的行列进行对齐
 		if (m_Arrangement == Arrangement.HorizontalFlow ||m_Arrangement==Arrangement.Horizontal)
 		{
-			// startX walks along the fill axis, and the other start offset selects the current row
-			// or column.
-			startX = startOffsetAxis0;
+			// fillOffset walks along the fill axis, and the other start offset selects the current
+			// row or column.
+			fillOffset = startOffsetAxis0;
 		}
 		else
 		{
-			startX = startOffsetAxis1;
+			fillOffset = startOffsetAxis1;
 		}
 		
 		int childCountForAxis = 0;//已经排列好的列数
@@ -332,38 +332,38 @@ public class MGridLayoutGroup : MonoBehaviour
 
 			// When a row or column is full, go back to its start and step the cross axis by one
 			// cell plus spacing.
-			if(childCountForAxis>=axis_max)
+			if(childCountForAxis>=cellsPerLine)
 			{
-				if (axis_min == 0)
+				if (fillAxis == 0)
 				{
-					startX = startOffsetAxis0;
+					fillOffset = startOffsetAxis0;
 					startOffsetAxis1 += m_Space.y + m_CellSize.y;
 				}
 				else
 				{
-					startX = startOffsetAxis1;
+					fillOffset = startOffsetAxis1;
 					startOffsetAxis0 += m_Space.x + m_CellSize.x;
 				}
 				childCountForAxis = 0;
 			}
 
-			if (axis_min == 0)
+			if (fillAxis == 0)
 			{
 				// Insets are measured from the start-corner edges, so one code path serves all
 				// four corners.
-				child.SetInsetAndSizeFromParentEdge(axis0_corner, startX, m_CellSize.x);
+				child.SetInsetAndSizeFromParentEdge(axis0_corner, fillOffset, m_CellSize.x);
 				child.SetInsetAndSizeFromParentEdge(axis1_corner, startOffsetAxis1, m_CellSize.y);
-				startX += m_Space.x + m_CellSize.x;
+				fillOffset += m_Space.x + m_CellSize.x;
 				// The extent leaves out the spacing after the last cell.
-				if(startX-m_Space.x>m_WrapSize.x) m_WrapSize.x=startX-m_Space.x;
+				if(fillOffset-m_Space.x>m_WrapSize.x) m_WrapSize.x=fillOffset-m_Space.x;
 				m_WrapSize.y=startOffsetAxis1+m_CellSize.y;
 			}
 			else
 			{
 				child.SetInsetAndSizeFromParentEdge(axis0_corner, startOffsetAxis0, m_CellSize.x);
-				child.SetInsetAndSizeFromParentEdge(axis1_corner, startX, m_CellSize.y);
-				startX += m_Space.y + m_CellSize.y;
-				if(startX-m_Space.y>m_WrapSize.y) m_WrapSize.y=startX-m_Space.y;
+				child.SetInsetAndSizeFromParentEdge(axis1_corner, fillOffset, m_CellSize.y);
+				fillOffset += m_Space.y + m_CellSize.y;
+				if(fillOffset-m_Space.y>m_WrapSize.y) m_WrapSize.y=fillOffset-m_Space.y;
 				m_WrapSize.x=startOffsetAxis0+m_CellSize.x;
 			}
 			childCountForAxis++;
