@@ -89,11 +89,11 @@ public class OutlineEight : Shadow
             Vector3 v = vt.position;
 
             // The index within a six-vertex group picks the sign of each ShadowScale shift.
-            int m = i % 6;
+            int indexInQuad = i % 6;
 
             verts.Add(vt);
 
-            if (m <= 3 && m > 0)
+            if (indexInQuad <= 3 && indexInQuad > 0)
             {
                 v.x += ShadowScale;
             }
@@ -102,7 +102,7 @@ public class OutlineEight : Shadow
                 v.x -= ShadowScale;
             }
 
-            if (m <= 4 && m > 1)
+            if (indexInQuad <= 4 && indexInQuad > 1)
             {
                 v.y -= ShadowScale;
             }
